@@ -179,6 +179,7 @@ public class engelScript : MonoBehaviour
     {
         if (duvarHareketi == engelScript.hareket.gorunmezDuvar)
         {
+            gameObject.GetComponent<MeshRenderer>().enabled = true;
             gameObject.FadeTo(1, 0.5f, 0);
         }
     }

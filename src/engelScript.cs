@@ -75,31 +75,26 @@ public class engelScript : MonoBehaviour
             // For position walls, gidis is an absolute target position scaled by 3, not an offset.
             // A gidis of (1,0,2) sends the wall to world point (3,0,6).
             gidis *= 3f;
-            Color c1 = engelRenkleri.positionColor;
-            gameObject.ColorTo(c1, 0.1f, 0);
+            gameObject.ColorTo(engelRenkleri.positionColor, 0.1f, 0);
         }
         else if (duvarHareketi == engelScript.hareket.olumDuvari)
         {
-            Color c1 = engelRenkleri.olumDuvariColor;
-            gameObject.ColorTo(c1, 0.1f, 0);
+            gameObject.ColorTo(engelRenkleri.olumDuvariColor, 0.1f, 0);
             // Retagging changes how other scripts find this wall. The CellFloor check above
             // happens before any retag.
             gameObject.tag = "OlumDuvari";
         }
         else if (duvarHareketi == engelScript.hareket.rotation)
         {
-            Color c1 = engelRenkleri.rotationColor;
-            gameObject.ColorTo(c1, 0.1f, 0);
+            gameObject.ColorTo(engelRenkleri.rotationColor, 0.1f, 0);
         }
         else if (duvarHareketi == engelScript.hareket.scale)
         {
-            Color c1 = engelRenkleri.scaleColor;
-            gameObject.ColorTo(c1, 0.1f, 0);
+            gameObject.ColorTo(engelRenkleri.scaleColor, 0.1f, 0);
         }
         else if (duvarHareketi == engelScript.hareket.tamRotation)
         {
-            Color c1 = engelRenkleri.tamRotationColor;
-            gameObject.ColorTo(c1, 0.1f, 0);
+            gameObject.ColorTo(engelRenkleri.tamRotationColor, 0.1f, 0);
         }
         else if (duvarHareketi == engelScript.hareket.gorunmezDuvar)
         {
